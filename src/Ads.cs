@@ -95,6 +95,7 @@ public class Ads : MonoBehaviour
 
 
             Playhaven.init(PHandroidAppToken, PHandroidAppSecret);
+            Playhaven.contentRequestFailedEvent += contentRequestFailedEvent;
 
             // This polls every _yieldTime seconds and gives up once timeout seconds have passed.
             // Because Start is a coroutine, the game keeps running while it waits.
