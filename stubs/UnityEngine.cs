@@ -69,7 +69,7 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             bool received = false;
-            foreach (Component component in components.ToArray())
+            foreach (Component component in components)
             {
                 MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (method == null)
