@@ -99,8 +99,9 @@ public class Ads : MonoBehaviour
 
             // This polls every _yieldTime seconds and gives up once timeout seconds have passed.
             // Because Start is a coroutine, the game keeps running while it waits.
+            _startTime = Time.timeSinceLevelLoad;
             while (!Advertisement.isReady()) {
-                // If this game has been running for longer than the timeout,
+                // If this has been waiting for longer than the timeout,
                 // stop trying and give up. The game can move on since ads
                 // aren't *that* important.
                 if (Time.timeSinceLevelLoad - _startTime > timeout) {
@@ -187,6 +188,21 @@ public class Ads : MonoBehaviour
 	void contentRequestFailedEvent(string placement, string error)
 	{
 		ChartboostSDK.Chartboost.showInterstitial(CBLocation.Default);
+	}
+
+	void OnDestroy()
+	{
+		AdMobAndroidManager.dismissingScreenEvent -= dismissingScreenEvent;
+		AdMobAndroidManager.failedToReceiveAdEvent -= failedToReceiveAdEvent;
+		AdMobAndroidManager.leavingApplicationEvent -= leavingApplicationEvent;
+		AdMobAndroidManager.presentingScreenEvent -= presentingScreenEvent;
+		AdMobAndroidManager.receivedAdEvent -= receivedAdEvent;
+		AdMobAndroidManager.interstitialDismissingScreenEvent -= interstitialDismissingScreenEvent;
+		AdMobAndroidManager.interstitialFailedToReceiveAdEvent -= interstitialFailedToReceiveAdEvent;
+		AdMobAndroidManager.interstitialLeavingApplicationEvent -= interstitialLeavingApplicationEvent;
+		AdMobAndroidManager.interstitialPresentingScreenEvent -= interstitialPresentingScreenEvent;
+		AdMobAndroidManager.interstitialReceivedAdEvent -= interstitialReceivedAdEvent;
+		Playhaven.contentRequestFailedEvent -= contentRequestFailedEvent;
 	}
 
     void Update()

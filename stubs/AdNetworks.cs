@@ -1,6 +1,5 @@
 // A plain stand-in for the ad networks that Ads calls: Unity Ads, Chartboost, AdMob and Playhaven.
-// Ad services are not rebuilt here: each member reports its call through Debug.Log and reaches no
-// network. The events are static delegates, so a test playing a network can raise them.
+// Each member reports its call through Debug.Log and reaches no network.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine, which can't run here: only the members that src/ and the
-// other stand-ins call. The example does the engine's part of sending the scripts their messages.
+// other stand-ins call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +32,6 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            // This stand-in loads no other scene, so there is nothing to keep.
         }
     }
 

@@ -110,11 +110,18 @@ public class JobTests
     }
 
     [Fact]
-    public void FailedAdMobInterstitialAndPlayhavenRequestFallBackToChartboost()
+    public void FailedAdMobInterstitialAndPlayhavenRequestFallBackToChartboostOnce()
     {
+        AdMobAndroidManager.interstitialFailedToReceiveAdEvent = null;
+        Playhaven.contentRequestFailedEvent = null;
         Run();
-        Assert.Contains("Chartboost.showInterstitial(Default)", Capture(() => AdMobAndroidManager.interstitialFailedToReceiveAdEvent("no fill")));
-        Assert.Contains("Chartboost.showInterstitial(Default)", Capture(() => Playhaven.contentRequestFailedEvent("main_menu", "no fill")));
+        // The scene is loaded again: its Ads is destroyed and the scene places another.
+        Ads.Instance.gameObject.SendMessage("OnDestroy");
+        new GameObject("Placed").AddComponent<Ads>();
+        Ads._instance = null;
+        Run();
+        Assert.Equal("interstitialFailedToReceiveAdEvent: no fill\nChartboost.showInterstitial(Default)\n", Capture(() => AdMobAndroidManager.interstitialFailedToReceiveAdEvent("no fill")));
+        Assert.Equal("Chartboost.showInterstitial(Default)\n", Capture(() => Playhaven.contentRequestFailedEvent("main_menu", "no fill")));
     }
 
     [Fact]
