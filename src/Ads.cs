@@ -40,7 +40,7 @@ public class Ads : MonoBehaviour
             // cases it is renamed and kept across scene loads.
             if (!_instance)
             {
-                // check if an AdController is already available in the scene graph
+                // check if an Ads is already available in the scene graph
                 _instance = FindObjectOfType(typeof(Ads)) as Ads;
 
                 if (!_instance)
@@ -50,7 +50,7 @@ public class Ads : MonoBehaviour
                 }
                 else
                 {
-                    // set a sensible name for the AdController GameObject
+                    // set a sensible name for the Ads GameObject
                     _instance.gameObject.name = "Admanager";
                 }
 
