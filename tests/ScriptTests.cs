@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 // One class, so its tests run one at a time: the scene, Ads.counter and the networks are static.
-public class JobTests
+public class ScriptTests
 {
     static string Capture(Action play)
     {
